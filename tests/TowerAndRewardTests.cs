@@ -18,7 +18,7 @@ namespace ChatApp.Shared.Tests
             Assert.Equal(new[] { 11, 2, 3, 4, 0 }, tower.AddPoints(3, 4));
             Assert.Equal(new[] { 6, 2, 3, 4, 5 }, tower.AddPoints(4, 5));
             Assert.Equal(new[] { 0, 2, 3, 4, 5 }, tower.AddPoints(9, 6));
-            Assert.Equal(tower.PointsArray(), new[] { 0, 2, 3, 4, 5 });
+            Assert.Equal(new[] { 0, 2, 3, 4, 5 }, tower.PointsArray());
 
             tower.LevelUp();
             Assert.Equal(new[] { 2, 4, 3, 4, 5, 6 }, tower.ToLevelUpArray());
