@@ -683,12 +683,12 @@ namespace ChatApp.Shared
             switch (itemId)
             {
                 case 500051:
-                    // Post-decrement, so temp1 holds the value from before. At 0 the stat drops to
-                    // -1 and is reset to 0, and nothing is refunded.
-                    var temp1 = HpPoints--;
+                    // Post-decrement, so oldHpPoints holds the value from before. At 0 the stat drops
+                    // to -1 and is reset to 0, and nothing is refunded.
+                    var oldHpPoints = HpPoints--;
                     if (HpPoints < 0) HpPoints = 0;
 
-                    Points += temp1 > 0 ? 1 : 0;
+                    Points += oldHpPoints > 0 ? 1 : 0;
                     break;
                 case 500052:
                     if (HpPoints - 50 >= 0)
@@ -719,10 +719,10 @@ namespace ChatApp.Shared
                 case 500051:
                     // Same pattern as WashHpPoints: the old value decides whether a point is
                     // refunded.
-                    var temp1 = AtkPoints--;
+                    var oldAtkPoints = AtkPoints--;
                     if (AtkPoints < 0) AtkPoints = 0;
 
-                    Points += temp1 > 0 ? 1 : 0;
+                    Points += oldAtkPoints > 0 ? 1 : 0;
                     break;
                 case 500052:
                     if (AtkPoints - 50 >= 0)
@@ -753,10 +753,10 @@ namespace ChatApp.Shared
                 case 500051:
                     // Same pattern as WashHpPoints: the old value decides whether a point is
                     // refunded.
-                    var temp1 = SpeedPoints--;
+                    var oldSpeedPoints = SpeedPoints--;
                     if (SpeedPoints < 0) SpeedPoints = 0;
 
-                    Points += temp1 > 0 ? 1 : 0;
+                    Points += oldSpeedPoints > 0 ? 1 : 0;
                     break;
                 case 500052:
                     if (SpeedPoints - 50 >= 0)
@@ -787,10 +787,10 @@ namespace ChatApp.Shared
                 case 500051:
                     // Same pattern as WashHpPoints: the old value decides whether a point is
                     // refunded.
-                    var temp1 = RoundPoints--;
+                    var oldRoundPoints = RoundPoints--;
                     if (RoundPoints < 0) RoundPoints = 0;
 
-                    Points += temp1 > 0 ? 1 : 0;
+                    Points += oldRoundPoints > 0 ? 1 : 0;
                     break;
                 case 500052:
                     if (RoundPoints - 50 >= 0)
